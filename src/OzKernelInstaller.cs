@@ -116,6 +116,7 @@ namespace Ozeki
             ProgramSettings.ReleasePort = ProgramSettingsInstaller.ReleasePort;
             ProgramSettings.AutoExec = "Store/?a=Home";
 
+            System.Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Stop(); };
             OzProgram.Start(args);
         }
 
